@@ -1,0 +1,53 @@
+using ThoughtWorks.QRCode.Codec;
+using System.Drawing;
+using ThoughtWorks.QRCode;
+
+namespace QRCreater
+{
+    class TWQRCode : IQRCode
+    {
+        private int size = 0;
+
+        public Image CreateImgFile(string content)
+        {
+            // Version 6 is fixed, so the symbol size does not grow with the text; Size is the
+            // module scale in pixels.
+            return Create(content, QRCodeEncoder.ENCODE_MODE.BYTE, QRCodeEncoder.ERROR_CORRECTION.H, 6, Size);
+            
+        }
+
+        public Image Create(string content, QRCodeEncoder.ENCODE_MODE mode, QRCodeEncoder.ERROR_CORRECTION level, int version, int scale)
+        {
+            QRCodeEncoder encoder = new QRCodeEncoder
+            {
+                QRCodeEncodeMode = mode,
+                QRCodeScale = scale,
+                QRCodeVersion = version,
+                QRCodeErrorCorrect = level
+            };
+            Image img = encoder.Encode(content);
+            return img;            
+        }
+
+        #region Properties
+        public int Size
+        {
+            get
+            {
+                // Zero means unset, so the default of 4 is applied on first read.
+                if (size == 0)
+                {
+                    size = 4;
+                }
+
+                return size;
+            }
+            set
+            {
+                size = value;
+            }
+        }
+
+        #endregion
+    }
+}
