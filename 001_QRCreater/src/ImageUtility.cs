@@ -20,8 +20,10 @@ namespace QRCreater
             int logoBorderWhite = 10;
             //计算LOGO的像素 去掉LOGO两头留白
             
-            float f1 = qrImg.HorizontalResolution;
-            float f2 = qrImg.VerticalResolution;
+            // A code image that reports no resolution (a bitmap made in memory under libgdiplus) is
+            // taken as the usual 96 dpi, since SetResolution refuses 0.
+            float f1 = qrImg.HorizontalResolution > 0 ? qrImg.HorizontalResolution : 96;
+            float f2 = qrImg.VerticalResolution > 0 ? qrImg.VerticalResolution : 96;
 
             // Logo width is 10/36 of the QR width less the border; e.g. a 200 px code gives (2000
             // - 360) / 36 ≈ 45.6 px.
