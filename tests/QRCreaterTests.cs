@@ -82,13 +82,13 @@ namespace Tests
         {
             QRCenter center = new QRCenter { QRCode = QRCoderFactory.CreateQRCode(type) };
             Bitmap logo = Logo();
+            Bitmap plain = (Bitmap)center.CreateImgFile("logo text");
+            Color middle = plain.GetPixel(plain.Width / 2, plain.Height / 2);
             Bitmap code = (Bitmap)center.CreateImgFileWithLogo("logo text", logo);
-            Assert.Equal(center.CreateImgFile("logo text").Size, code.Size);
+            Assert.Equal(plain.Size, code.Size);
             Assert.Equal(Color.Red.ToArgb(), code.GetPixel(code.Width / 2, code.Height / 2).ToArgb());
             Assert.Equal("logo text", Decode(code));
 
-            Bitmap plain = (Bitmap)center.QRCode.CreateImgFile("logo text");
-            Color middle = plain.GetPixel(plain.Width / 2, plain.Height / 2);
             Image merged = center.QRCode.CreateQRCodeWithLogo(plain, logo);
             Assert.NotSame(plain, merged);
             Assert.Equal(middle, plain.GetPixel(plain.Width / 2, plain.Height / 2));
