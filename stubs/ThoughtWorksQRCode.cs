@@ -33,16 +33,17 @@ namespace ThoughtWorks.QRCode.Codec
         public ERROR_CORRECTION QRCodeErrorCorrect { get; set; }
 
         /// <summary>
-        /// Encodes the text as UTF-8 in QRCodeVersion, QRCodeScale pixels a module with a light border
-        /// of one module; text that does not fit the version throws ZXing's WriterException.
+        /// Encodes the text as UTF-8 in QRCodeVersion (0: the smallest that holds it), QRCodeScale pixels
+        /// a module with a light border of one module; text that does not fit the version throws
+        /// ZXing's WriterException.
         /// </summary>
         public Bitmap Encode(string content)
         {
-            var hints = new Dictionary<EncodeHintType, object>
+            var hints = new Dictionary<EncodeHintType, object> { { EncodeHintType.CHARACTER_SET, "UTF-8" } };
+            if (QRCodeVersion > 0)
             {
-                { EncodeHintType.CHARACTER_SET, "UTF-8" },
-                { EncodeHintType.QR_VERSION, QRCodeVersion }
-            };
+                hints[EncodeHintType.QR_VERSION] = QRCodeVersion;
+            }
             var code = Encoder.encode(content, ErrorCorrectionLevel.forBits((int)QRCodeErrorCorrect), hints);
             return GraphicsRenderer.Draw(code.Matrix, QRCodeScale, 1, Brushes.Black, Brushes.White);
         }

@@ -59,13 +59,15 @@ namespace Tests
             Assert.Equal(120, pixels.Width);
             Assert.Equal("pixels", Decode(pixels));
 
-            // ThoughWorks keeps version 6 (41 modules) whatever the text, and refuses what does not fit.
+            // ThoughWorks keeps version 6 (41 modules) for text that fits it; 100 bytes take version 10.
             IQRCode tw = QRCoderFactory.CreateQRCode(QRType.ThoughWorks);
             tw.Size = 2;
             Image longer = tw.CreateImgFile(new string('x', 50));
             Assert.Equal(86, longer.Width);
             Assert.Equal(new string('x', 50), Decode(longer));
-            Assert.Throws<WriterException>(() => tw.CreateImgFile(new string('x', 100)));
+            Image longest = tw.CreateImgFile(new string('x', 100));
+            Assert.Equal((57 + 2) * 2, longest.Width);
+            Assert.Equal(new string('x', 100), Decode(longest));
 
             // QRCodeNet grows the version with the text: 100 bytes at level H need version 10 (57 modules).
             IQRCode net = QRCoderFactory.CreateQRCode(QRType.QRCodeNet);

@@ -41,15 +41,16 @@ namespace QRCreater
             gp.InterpolationMode = InterpolationMode.HighQualityBicubic;
             gp.SmoothingMode = SmoothingMode.HighQuality;
             gp.Clear(Color.Transparent);
-            Pen pen = new Pen(new SolidBrush(Color.White));//边线
+            Pen pen = new Pen(Color.White);//边线
             Rectangle re1 = new Rectangle(0, 0, fwidth - 1, fwidth - 1);
             // A radius of 1 gives nearly square corners; the outline is drawn and then filled with
             // the same white.
             using (GraphicsPath gp1 = CreateRoundedRectanglePath(re1, 1))//圆角矩形GraphicsPath
             {
                 gp.DrawPath(pen, gp1);
-                gp.FillPath(new SolidBrush(Color.White), gp1);
+                gp.FillPath(Brushes.White, gp1);
             }
+            pen.Dispose();
 
             // The logo canvas is square using the width, so a taller logo is cropped and a shorter
             // one leaves transparent space.
@@ -58,7 +59,7 @@ namespace QRCreater
             g2.InterpolationMode = InterpolationMode.HighQualityBicubic;
             g2.SmoothingMode = SmoothingMode.HighQuality;
             g2.Clear(Color.Transparent);
-            Pen pen2 = new Pen(new SolidBrush(Color.Gray));//边线
+            Pen pen2 = new Pen(Color.Gray);//边线
             Rectangle re2 = new Rectangle(0, 0, newHeadImg.Width - 1, newHeadImg.Width - 1);
             using (GraphicsPath gp2 = CreateRoundedRectanglePath(re2, 1))//圆角矩形GraphicsPath
             {
@@ -67,11 +68,15 @@ namespace QRCreater
                 // starts at 0,0.
                 TextureBrush tbrush = new TextureBrush(newHeadImg);
                 g2.FillPath(tbrush, gp2);
+                tbrush.Dispose();
             }
             g2.Dispose();
+            pen2.Dispose();
             //LOGO的图片需要绘制到指定GraphicsPath上
             PointF point = new PointF((fwidth - newHeadImg.Width) / 2, (fwidth - newHeadImg.Height) / 2);
             gp.DrawImage(headimg, point.X, point.Y, newHeadImg.Width, newHeadImg.Height);
+            headimg.Dispose();
+            newHeadImg.Dispose();
 
             gp.Dispose();
              
@@ -92,6 +97,7 @@ namespace QRCreater
                 gg.DrawImage(backImg, point1);                
                 gg.Dispose();
             }
+            backImg.Dispose();
             return finalimg;
         }
 

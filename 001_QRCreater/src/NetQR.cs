@@ -19,6 +19,8 @@ namespace QRCreater
             var render = new GraphicsRenderer(new FixedModuleSize(Size, QuietZoneModules.Two), Brushes.Black, Brushes.White);
             Stream ms = new MemoryStream();
             render.WriteToStream(qrcode.Matrix, ImageFormat.Png, ms);
+            // Writing leaves the position at the end; the image is read from the start.
+            ms.Position = 0;
             // The stream stays open because the returned image reads from it.
             return Image.FromStream(ms);
         }

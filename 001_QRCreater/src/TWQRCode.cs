@@ -1,3 +1,4 @@
+using System;
 using ThoughtWorks.QRCode.Codec;
 using System.Drawing;
 using ThoughtWorks.QRCode;
@@ -10,10 +11,16 @@ namespace QRCreater
 
         public Image CreateImgFile(string content)
         {
-            // Version 6 is fixed, so the symbol size does not grow with the text; Size is the
-            // module scale in pixels.
-            return Create(content, QRCodeEncoder.ENCODE_MODE.BYTE, QRCodeEncoder.ERROR_CORRECTION.H, 6, Size);
-            
+            // Version 6 keeps the symbol size the same for text that fits it; longer text takes
+            // the smallest version that holds it (0). Size is the module scale in pixels.
+            try
+            {
+                return Create(content, QRCodeEncoder.ENCODE_MODE.BYTE, QRCodeEncoder.ERROR_CORRECTION.H, 6, Size);
+            }
+            catch (Exception)
+            {
+                return Create(content, QRCodeEncoder.ENCODE_MODE.BYTE, QRCodeEncoder.ERROR_CORRECTION.H, 0, Size);
+            }
         }
 
         public Image Create(string content, QRCodeEncoder.ENCODE_MODE mode, QRCodeEncoder.ERROR_CORRECTION level, int version, int scale)
