@@ -16,16 +16,14 @@ namespace Common
         /// </summary>
         public float LPtoDP_X(float v_f_Logicmm_X)
         {
-            float rg_realy =(float)( v_f_Logicmm_X / 25.4 * DpiX);
-            return rg_realy;
+            return (float)(v_f_Logicmm_X / 25.4 * DpiX);
         }
         /// <summary>
         /// Vertical counterpart using DpiY, since printers may have unequal resolutions per axis.
         /// </summary>
         public float LPtoDP_Y(float v_f_Logicmm_Y)
         {
-            float rg_realy = (float)(v_f_Logicmm_Y / 25.4 * DpiY);
-            return rg_realy;
+            return (float)(v_f_Logicmm_Y / 25.4 * DpiY);
         }
     }
 }

@@ -10,9 +10,7 @@ namespace QRCreater
         /// </summary>
         public static Image CreateQRCodeWithLogo(this IQRCode code, Image qrcode, Image logo)
         {
-            ImageUtility imgutl = new ImageUtility();
-            Bitmap newimg = imgutl.MergeQrImg(qrcode, logo);
-            return newimg;
+            return new ImageUtility().MergeQrImg(qrcode, logo);
         }
 
         public static Image CreateQRCodeWithLogo(this IQRCode code, string content, Image logo)

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
 
 namespace QRCreater
 {
@@ -131,10 +130,8 @@ namespace QRCreater
         /// <returns></returns>
         private Image ZoomPic(Image initImage, double n)
         {
-            double newwidth = initImage.Width;
-            double newheight = initImage.Height;
-            newwidth = n * initImage.Width;
-            newheight = n * initImage.Height;
+            double newwidth = n * initImage.Width;
+            double newheight = n * initImage.Height;
             // The casts truncate, so a factor that gives a size below 1 makes a zero-width Bitmap
             // and throws.
             Image newImage = new Bitmap((int)newwidth, (int)newheight);
@@ -158,7 +155,6 @@ namespace QRCreater
         public static Bitmap GetThumbnail(Bitmap b, int destHeight, int destWidth)
         {
             System.Drawing.Image sourceImage = b;
-            System.Drawing.Imaging.ImageFormat thisFormat = sourceImage.RawFormat;
             int sW = 0, sH = 0;
             // 按比例缩放               
             int sWidth = sourceImage.Width;
@@ -196,14 +192,6 @@ namespace QRCreater
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.DrawImage(sourceImage, new Rectangle((destWidth - sW) / 2, (destHeight - sH) / 2, sW, sH), 0, 0, sourceImage.Width, sourceImage.Height, GraphicsUnit.Pixel);
             g.Dispose();
-
-            // 以下代码为保存图片时，设置压缩质量                 
-            EncoderParameters encoderParams = new EncoderParameters();
-            long[] quality = new long[1];
-            quality[0] = 100;
-
-            EncoderParameter encoderParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
-            encoderParams.Param[0] = encoderParam;
             // The source bitmap is disposed here, so callers must not use b after this returns.
             sourceImage.Dispose();
             return outBmp;

@@ -32,8 +32,7 @@ namespace QRCreater
                 QRCodeVersion = version,
                 QRCodeErrorCorrect = level
             };
-            Image img = encoder.Encode(content);
-            return img;            
+            return encoder.Encode(content);
         }
 
         #region Properties

@@ -1,7 +1,6 @@
 using ZXing;
 using System.Drawing;
 using ZXing.QrCode.Internal;
-using ZXing.Common;
 using ZXing.QrCode;
 
 namespace QRCreater
@@ -26,8 +25,6 @@ namespace QRCreater
         /// <returns></returns>
         public Image GetImage(string content, int size)
         {
-            EncodingOptions encodingOptions = null;
-            BarcodeWriter writer = null;
             QrCodeEncodingOptions options = new QrCodeEncodingOptions
             {
                 DisableECI = false,
@@ -37,14 +34,12 @@ namespace QRCreater
                 ErrorCorrection = ErrorCorrectionLevel.H,//设置二维码的纠错级别（错误修正容量），设置为高，可以使图片在可能有遮挡和破损的情况下还能扫描
                 Margin = 1 //画布空白边距
             };
-            encodingOptions = options;
-            writer = new BarcodeWriter
+            BarcodeWriter writer = new BarcodeWriter
             {
                 Format = BarcodeFormat.QR_CODE,
-                Options = encodingOptions
+                Options = options
             };
-            var bitmap = writer.Write(content);
-            return bitmap;
+            return writer.Write(content);
         }
 
         #region Properties
