@@ -140,10 +140,10 @@ namespace Models
         /// <summary>
         /// 获取完整编号，按位数补零后拼接字符串
         /// </summary>
-        /// <param name="qwam"></param>
+        /// <param name="text"></param>
         /// <param name="num"></param>
         /// <returns></returns>
-        private string GetString(string qwam, int num)
+        private string GetString(string text, int num)
         {
             // PadLeft only adds zeros up to NumBit characters and never truncates, so num 5 with
             // NumBit 8 gives "00000005", while num 123456 with NumBit 3 stays "123456". A NumBit
@@ -151,11 +151,11 @@ namespace Models
             // ArgumentOutOfRangeException. A negative num keeps its minus sign inside the padding,
             // so -5 with NumBit 4 gives "00-5".
             string last = num.ToString().PadLeft(NumBit, '0');
-            // A null qwam concatenates as an empty string, so a missing fileBefore yields just the
+            // A null text concatenates as an empty string, so a missing fileBefore yields just the
             // padded number. This runs on every read of fileNameStr and numStr, so changing
             // CurrentId or NumBit shows up in both at once with nothing cached. For example,
             // fileBefore "A", CurrentId 7 and NumBit 3 give "A007".
-            return qwam + last;
+            return text + last;
         }
     }
 }

@@ -21,8 +21,8 @@ namespace QRCreater
             
             // A code image that reports no resolution (a bitmap made in memory under libgdiplus) is
             // taken as the usual 96 dpi, since SetResolution refuses 0.
-            float f1 = qrImg.HorizontalResolution > 0 ? qrImg.HorizontalResolution : 96;
-            float f2 = qrImg.VerticalResolution > 0 ? qrImg.VerticalResolution : 96;
+            float dpiX = qrImg.HorizontalResolution > 0 ? qrImg.HorizontalResolution : 96;
+            float dpiY = qrImg.VerticalResolution > 0 ? qrImg.VerticalResolution : 96;
 
             // Logo width is 10/36 of the QR width less the border; e.g. a 200 px code gives (2000
             // - 360) / 36 ≈ 45.6 px.
@@ -84,8 +84,8 @@ namespace QRCreater
             finalimg.MakeTransparent();
             // Both bitmaps take the QR image's DPI so DrawImage places them in pixels, not
             // rescaled by resolution.
-            finalimg.SetResolution(f1, f2);
-            backImg.SetResolution(f1, f2);
+            finalimg.SetResolution(dpiX, dpiY);
+            backImg.SetResolution(dpiX, dpiY);
             using (Graphics gg = Graphics.FromImage(finalimg))
             {
                 gg.Clear(Color.Transparent);
@@ -126,12 +126,12 @@ namespace QRCreater
         /// 改变图片大小
         /// </summary>
         /// <param name="initImage"></param>
-        /// <param name="n"></param>
+        /// <param name="scale"></param>
         /// <returns></returns>
-        private Image ZoomPic(Image initImage, double n)
+        private Image ZoomPic(Image initImage, double scale)
         {
-            double newwidth = n * initImage.Width;
-            double newheight = n * initImage.Height;
+            double newwidth = scale * initImage.Width;
+            double newheight = scale * initImage.Height;
             // The casts truncate, so a factor that gives a size below 1 makes a zero-width Bitmap
             // and throws.
             Image newImage = new Bitmap((int)newwidth, (int)newheight);
